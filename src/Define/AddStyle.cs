@@ -1,0 +1,9 @@
+namespace CbManager7.Define
+{
+    public enum AddStyle
+    {
+        ANone,
+        AAdd,
+        AOr
+    }
+}

@@ -1,0 +1,7 @@
+namespace CbManager7.Handlers.BindFieldsToListView
+{
+    interface iBind   
+    {
+        void setBindField();
+    }
+}
