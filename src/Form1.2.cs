@@ -535,11 +535,10 @@ namespace CbManager7 {
         }
 
         /// <summary>
-        /// The column name is spelled "identifire" here, and both the edit and the lookup use that
-        /// same spelling.
+        /// Edits the "identifier" field; both the edit and the column lookup use that name.
         /// </summary>
         private void tsmiOtherFieldIdentifier_Click(object sender, EventArgs e) {
-            Forms.StartEditFieldBatch(listView1, "identifire", Forms.SelectColumnIndex(listView1, "identifire"));
+            Forms.StartEditFieldBatch(listView1, "identifier", Forms.SelectColumnIndex(listView1, "identifier"));
         }
 
         private void tsmiOtherFieldSeriesName_Click(object sender, EventArgs e) {

@@ -3,6 +3,7 @@
 using System;
 using System.Deployment.Application;
 using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +14,6 @@ using CbManager7.Handlers;
 using CbManager7.Models;
 using Guodao;
 using Newtonsoft.Json;
-using Convert = CbManager7.Models.Convert;
 
 
 #endregion
@@ -55,8 +55,17 @@ namespace CbManager7
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
-            // Opens the application data folder in a shell window on every launch.
-            Process.Start(Folder.getAppDataPath());
+            // Opens the application data folder in a shell window on every launch; a failed open
+            // is ignored.
+            Directory.CreateDirectory(Folder.getAppDataPath());
+            try
+            {
+                Process.Start(Folder.getAppDataPath());
+            }
+            catch
+            {
+                // ignored
+            }
             string t = "";
             // CurrentDeployment throws when the application was not launched as a ClickOnce
             // deployment. In that case the title shows no version suffix.
@@ -126,16 +135,6 @@ namespace CbManager7
 
         }
 
-        /// <summary>  
-        /// 点击列头  
-        /// </summary>  
-        private void ListView1_ColumnClick(object sender, ColumnClickEventArgs e)
-        {
-            // Sorting state lives in the static sorter, so all column clicks share one instance.
-            mySorter.ListView_ColumnClick(listView1, sender, e);
-        }
-
-
 
 
         /// <summary>
@@ -174,7 +173,8 @@ namespace CbManager7
                 if (eedsave.ipNamePwdList != null && eedsave.ipNamePwdList.Count > 0)
                 {
                     // Credentials are matched on remoteIp only, and just the first match is taken.
-                    // A saved entry is appended only when that address is not yet in the list.
+                    // A saved entry is appended only when that address is not yet in the list;
+                    // otherwise its saved login replaces the listed one.
                     eedsave.ipNamePwdList.ForEach(x =>
                     {
                         var t = vars.ipNamePwdList.FirstOrDefault(y => y.remoteIp == x.remoteIp);
@@ -184,9 +184,9 @@ namespace CbManager7
                             return;
                         }
                         if (t.username != x.username)
-                            x.username = t.username;
+                            t.username = x.username;
                         if (t.password != x.password)
-                            x.password = t.password;
+                            t.password = x.password;
                     });
                 }
             }

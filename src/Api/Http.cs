@@ -1,4 +1,4 @@
-using CbManager7.Net.Entity;
+using static CbManager7.Net.Entity;
 using Guodao;
 using Newtonsoft.Json;
 using System;
@@ -13,7 +13,7 @@ namespace CbManager7.Api
 {
     class Http
     {
-        public static string getJSONString(string url, List<KeyValuePair<string, string>> Params)
+        public static string getJSONString(string url, List<KeyValuePair<string, string>> Params = null)
         {
 
             NetInvoke invoke = new NetInvoke() { method = "get" };

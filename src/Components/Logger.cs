@@ -21,7 +21,7 @@ namespace CbManager7.Components
                     swLogger.Flush();
                     swLogger.Close();
                 }
-                Directory.CreateDirectory(f.Substring(0, f.LastIndexOf("\\")));
+                Directory.CreateDirectory(Path.GetDirectoryName(f));
                 LogFile = f;
                 swLogger = new StreamWriter(f, true);
             }

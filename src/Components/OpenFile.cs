@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using CbManager7.Define;
 using CbManager7.Models;
+using FileShare = CbManager7.Models.FileShare;
 
 namespace CbManager7.Components
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using CbManager7.Models;
 
@@ -18,9 +19,9 @@ namespace CbManager7.Define
 
         public static string AppName = "采编管理器";
         public static string AppCode = "cb-manager9";
-        public static string AuthUrl = "http://v3.auth.example/";
-        public static string inUrl = "http://192.168.1.141";
-        public static string outUrl = "http://203.0.113.80";
+        public static string AuthUrl = ConfigurationManager.AppSettings["AuthUrl"];
+        public static string inUrl = ConfigurationManager.AppSettings["inUrl"];
+        public static string outUrl = ConfigurationManager.AppSettings["outUrl"];
 
         /// <summary>
         /// 服务器地址,程序启动时根据用户登陆情况会变化.
@@ -30,12 +31,12 @@ namespace CbManager7.Define
         /// <summary>
         /// arai 批量下载模块部分地址
         /// </summary>
-        public static string ariaDownloadUrl = "http://192.168.1.146:9001/aria2/batch/add";
+        public static string ariaDownloadUrl = ConfigurationManager.AppSettings["ariaDownloadUrl"];
 
         /// <summary>
         /// arai 批量下载模块部分地址
         /// </summary>
-        public static string ariaDownloadStatusUrl = "http://192.168.1.146:9001/aria2/batch/status";
+        public static string ariaDownloadStatusUrl = ConfigurationManager.AppSettings["ariaDownloadStatusUrl"];
 
         /// <summary>
         /// aria的共享目录容量及用户名与密码,是测试还是生产环境时使用的表,把访问地址前缀换为远程访问地址后使用.

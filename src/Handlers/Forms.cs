@@ -8,6 +8,7 @@ using CbManager7.Models;
 using Newtonsoft.Json;
 using Guodao;
 using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using System.Reflection;
 using System.Drawing;
 using System.IO;
@@ -516,7 +517,7 @@ namespace CbManager7.Handlers {
                 var rlist = api.UpdateField(ids, FieldName, next, newStatus);
                 lv.SelectedIndices.Cast<int>().ToArray().ForEach(i => {
                     ids.ForEach(x => {
-                        if (x.ToString() == lv.Items[i].Text)
+                        if (x.ToString() == lv.Items[i].Text && columnIndex >= 0)
                             lv.Items[i].SubItems[columnIndex].Text = newStatus.ToString();
                     });
                 });
@@ -989,8 +990,8 @@ namespace CbManager7.Handlers {
             NetUrl netUrl = list.Filter(u => {
                 return Api.Http.getJSONString(u.url).ToLower() == "yes";
 
-            }).AsParallel().First();
-            return netUrl.baseUrl;
+            }).AsParallel().FirstOrDefault();
+            return netUrl?.baseUrl ?? "";
         }
 
         #region 后缀与链接
@@ -1163,7 +1164,7 @@ namespace CbManager7.Handlers {
 
             conditionList.Add(new Check_Seriesname_Specialno.Condition { keyword = "\"" + ssc.seriesName + "\"" });
             var cs = new Check_Seriesname_Specialno { conditions = conditionList };
-            var checkUrl = "http://203.0.113.10:8800/search/";
+            var checkUrl = System.Configuration.ConfigurationManager.AppSettings["checkSeriesnameUrl"];
             var js = JsonConvert.SerializeObject(cs);
             var csr = Api.Http.Post<Check_Seriesname_Specialno_Result>(js, checkUrl);
             string adviseStr = "";
