@@ -68,10 +68,11 @@ namespace CbManager7
             }
             string t = "";
             // CurrentDeployment throws when the application was not launched as a ClickOnce
-            // deployment. In that case the title shows no version suffix.
+            // deployment, or where the runtime has no ClickOnce. In that case the title shows no
+            // version suffix.
             try
             {
-                t = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                t = DeploymentVersion();
             }
             catch
             {
@@ -136,6 +137,15 @@ namespace CbManager7
         }
 
 
+
+        /// <summary>
+        /// Kept out of Form1_Load so that a runtime without ClickOnce fails inside the try above.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string DeploymentVersion()
+        {
+            return ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+        }
 
         /// <summary>
         /// Restores the page size, column widths and share credentials saved from the last session.
