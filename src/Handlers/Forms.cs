@@ -766,7 +766,8 @@ namespace CbManager7.Handlers {
         public static void ReLoadListview(ListView lv, List<ListViewItem> lls) {
             lls.Sort(Form1.mySorter);
             lv.BeginUpdate();
-            lv.Items.Clear();
+            if (!lv.VirtualMode)
+                lv.Items.Clear();
             lv.VirtualMode = true;
             lv.VirtualListSize = lls.Count;
             lv.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(Lv_RetrieveVirtualItem);
