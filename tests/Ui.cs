@@ -87,7 +87,11 @@ namespace CbManager7.Tests
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
                     Messages.Add((text ?? f.Text).ToString());
                     var buttons = f.Controls.OfType<Button>().ToList();
-                    f.DialogResult = buttons.Any(b => b.DialogResult == MessageAnswer) ? MessageAnswer : buttons.First().DialogResult;
+                    // Mono's message box buttons close the box from their own Click handlers.
+                    var pick = buttons.FirstOrDefault(b => b.DialogResult == MessageAnswer)
+                        ?? buttons.FirstOrDefault(b => b.Text.Replace("&", "") == MessageAnswer.ToString())
+                        ?? buttons.First();
+                    pick.PerformClick();
                 }
                 else if (f.Modal && OnDialog != null)
                 {
