@@ -378,7 +378,7 @@ namespace CbManager7
                 // record where the key is null. For example, "zr:2" gives
                 // process_json->'$.zr_status' = 2.
                 if (dlcb[1].Contains("null"))
-                    tmp = string.Format("process_json->'$.{0}' = {1} or source_json->'$.{0}' is null", dic[dlcb[0]], dlcb[1].Split(';')[0]);
+                    tmp = string.Format("process_json->'$.{0}' = {1} or process_json->'$.{0}' is null", dic[dlcb[0]], dlcb[1].Split(';')[0]);
                 else
                     tmp = string.Format("process_json->'$.{0}' = {1}", dic[dlcb[0]], dlcb[1]);
             }

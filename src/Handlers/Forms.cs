@@ -666,7 +666,7 @@ namespace CbManager7.Handlers {
                 return;
             }
             intnumber = intnumber + direction;
-            if (intnumber >= 0 && intnumber <= vars.TotalCount / vars.PageSize) {
+            if (intnumber >= 0 && intnumber <= (vars.TotalCount - 1) / vars.PageSize) {
                 search(sql, lv, tsslTotal, tbNumber, tslPageTotal, intnumber, tsslGetSourse, tsslDoSourse, tsslmessage);
             }
         }
