@@ -34,10 +34,11 @@ namespace CbManager7 {
         }
 
         /// <summary>
-        /// Rebuilds the autocomplete sources of the condition box from both remembered-condition
-        /// files. Both lists attach to the same box, so the second call runs after the first.
+        /// Rebuilds the autocomplete source of the condition box from both remembered-condition
+        /// files. Both lists add to the same box's source, the second after the first.
         /// </summary>
         private void InitTextBoxRemind() {
+            tstbSearchCondition.AutoCompleteCustomSource.Clear();
             firstemind.InitAutoCompleteCustomSource(tstbSearchCondition, "FirstWhere.txt");
             secondRemind.InitAutoCompleteCustomSource(tstbSearchCondition, "SecondWhere.txt");
         }
@@ -161,7 +162,9 @@ namespace CbManager7 {
                     newKey = text + " and " + addSqlStr;
             }
 
-            tstbSearchCondition.Text = newKey;
+            // Set on the hosted text box: Mono's ToolStripTextBox.Text raises TextChanged twice,
+            // the first time with the old text.
+            tstbSearchCondition.TextBox.Text = newKey;
         }
 
         /// <summary>

@@ -20,10 +20,10 @@ namespace CbManager7
             //文本文件中读
             array = ReadTxt();
             // A missing or unreadable file leaves the box's existing autocomplete source
-            // untouched.
+            // untouched; otherwise its lines are added to it.
             if (array != null && array.Length > 0)
             {
-                AutoCompleteStringCollection auto = new AutoCompleteStringCollection();
+                AutoCompleteStringCollection auto = textBox.AutoCompleteCustomSource;
                 for (int i = 0; i < array.Length; i++)
                 {
                     auto.Add(array[i]);
