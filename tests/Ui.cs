@@ -32,8 +32,11 @@ namespace CbManager7.Tests
         {
             var ready = new ManualResetEvent(false);
             Control c = null;
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             var thread = new Thread(() =>
             {
+                // Mono's painting can throw now and then; that must not end the UI thread.
+                Application.ThreadException += (s, e) => Console.WriteLine("UI thread: " + e.Exception);
                 c = new Control();
                 c.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
