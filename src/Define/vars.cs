@@ -39,6 +39,11 @@ namespace CbManager7.Define
         public static string ariaDownloadStatusUrl = ConfigurationManager.AppSettings["ariaDownloadStatusUrl"];
 
         /// <summary>
+        /// 检查 series_name, special_no 的期刊目录查询地址
+        /// </summary>
+        public static string checkSeriesnameUrl = ConfigurationManager.AppSettings["checkSeriesnameUrl"];
+
+        /// <summary>
         /// aria的共享目录容量及用户名与密码,是测试还是生产环境时使用的表,把访问地址前缀换为远程访问地址后使用.
         /// </summary>
         internal static KeyValuePair<string, KeyValuePair<string, string>> ariaSharePathNamePwd =

@@ -1165,7 +1165,7 @@ namespace CbManager7.Handlers {
 
             conditionList.Add(new Check_Seriesname_Specialno.Condition { keyword = "\"" + ssc.seriesName + "\"" });
             var cs = new Check_Seriesname_Specialno { conditions = conditionList };
-            var checkUrl = System.Configuration.ConfigurationManager.AppSettings["checkSeriesnameUrl"];
+            var checkUrl = vars.checkSeriesnameUrl;
             var js = JsonConvert.SerializeObject(cs);
             var csr = Api.Http.Post<Check_Seriesname_Specialno_Result>(js, checkUrl);
             string adviseStr = "";
