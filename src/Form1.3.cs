@@ -206,8 +206,9 @@ namespace CbManager7
 
         private void 多开1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Starts another copy of this program from the startup folder.
-            System.Diagnostics.Process.Start(Application.StartupPath + "\\CbManager7.exe");
+            // Starts another copy of this program from the startup folder (Path.Combine, so that
+            // Mono also finds the program's folder, and its assemblies, from the path).
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "CbManager7.exe"));
 
         }
 
