@@ -90,11 +90,12 @@ namespace CbManager7.Tests
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
                     Messages.Add((text ?? f.Text).ToString());
                     var buttons = f.Controls.OfType<Button>().ToList();
-                    // Mono's message box buttons close the box from their own Click handlers.
+                    // Mono's message box buttons close the box from their own Click handlers, run on
+                    // the box's own thread (a menu item may show one from a worker thread).
                     var pick = buttons.FirstOrDefault(b => b.DialogResult == MessageAnswer)
                         ?? buttons.FirstOrDefault(b => b.Text.Replace("&", "") == MessageAnswer.ToString())
                         ?? buttons.First();
-                    pick.PerformClick();
+                    f.BeginInvoke(new Action(pick.PerformClick));
                 }
                 else if (f.Modal && OnDialog != null)
                 {
