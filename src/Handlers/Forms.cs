@@ -766,6 +766,7 @@ namespace CbManager7.Handlers {
         public static void ReLoadListview(ListView lv, List<ListViewItem> lls) {
             lls.Sort(Form1.mySorter);
             lv.BeginUpdate();
+            // A list already in virtual mode has no items of its own to clear (Mono throws).
             if (!lv.VirtualMode)
                 lv.Items.Clear();
             lv.VirtualMode = true;
