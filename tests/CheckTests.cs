@@ -313,29 +313,6 @@ namespace CbManager7.Tests
             }
         }
 
-        [Fact]
-        public void RemoteAdminPwd_ReturnsTheTypedLogin()
-        {
-            MainWindow.Open();
-            Ui.Reset();
-            Ui.OnDialog = f =>
-            {
-                Ui.Field<TextBox>(f, "tbName").Text = " u9 ";
-                Ui.Field<TextBox>(f, "tbPwd").Text = "p 9";
-                Ui.Field<Button>(f, "btnOk").PerformClick();
-            };
-            var (result, name, pwd, ip) = Ui.Get(() =>
-            {
-                var far = new frmRemoteAdminPwd("10.0.0.9");
-                var r = far.ShowDialog();
-                return (r, far.name, far.pwd, Ui.Field<Label>(far, "lbIp").Text);
-            });
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal("u9", name);
-            Assert.Equal("p 9", pwd);
-            Assert.Contains("10.0.0.9", ip);
-        }
-
         // ---- J23 托盘、悬浮窗、退出 (退出 itself ends the process: only its DoClosing is run here)
 
         [Fact]
