@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using CbManager7.Define;
@@ -15,23 +14,21 @@ namespace CbManager7
         private DataGridView dgv;
         private Button btnOk;
         private Button btnCancel;
-        private BindingList<RemoteipUsernamePwd> list;
 
         public frmRemoteIp()
         {
             InitializeComponent();
-            // 编辑的是副本，取消时 vars.ipNamePwdList 不变
-            list = new BindingList<RemoteipUsernamePwd>(vars.ipNamePwdList
-                .Select(x => new RemoteipUsernamePwd { remoteIp = x.remoteIp, username = x.username, password = x.password })
-                .ToList());
-            dgv.DataSource = list;
+            // 表格不绑定数据源，取消时 vars.ipNamePwdList 不变
+            vars.ipNamePwdList.ForEach(x => dgv.Rows.Add(x.remoteIp, x.username, x.password));
         }
 
         private void btnOk_Click(object sender, EventArgs e)
         {
             dgv.EndEdit();
             vars.ipNamePwdList.Clear();
-            vars.ipNamePwdList.AddRange(list.Where(x => !string.IsNullOrWhiteSpace(x.remoteIp)));
+            vars.ipNamePwdList.AddRange(dgv.Rows.Cast<DataGridViewRow>()
+                .Where(r => !r.IsNewRow && !string.IsNullOrWhiteSpace(r.Cells[0].Value as string))
+                .Select(r => new RemoteipUsernamePwd { remoteIp = r.Cells[0].Value as string, username = r.Cells[1].Value as string, password = r.Cells[2].Value as string }));
             this.DialogResult = DialogResult.OK;
         }
 
@@ -45,10 +42,9 @@ namespace CbManager7
             this.dgv.Location = new System.Drawing.Point(12, 12);
             this.dgv.Size = new System.Drawing.Size(460, 250);
             this.dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            this.dgv.AutoGenerateColumns = false;
-            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "remoteIp", HeaderText = "IP" });
-            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "username", HeaderText = "用户名" });
-            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "password", HeaderText = "密码" });
+            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "IP" });
+            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "用户名" });
+            this.dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "密码" });
             this.dgv.AllowUserToAddRows = true;
             this.dgv.AllowUserToDeleteRows = true;
             this.btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;

@@ -287,15 +287,27 @@ namespace CbManager7.Tests
                 Ui.Reset();
                 Ui.OnDialog = f =>
                 {
-                    var list = Ui.Field<BindingList<RemoteipUsernamePwd>>(f, "list");
-                    list[0].password = "changed";
-                    list.Add(new RemoteipUsernamePwd { remoteIp = "10.0.0.9", username = "u9", password = "p9" });
-                    list.Add(new RemoteipUsernamePwd { remoteIp = " ", username = "blank", password = "x" });
+                    // typed as a user does: into a cell's editor, the new row (*) included
+                    var dgv = Ui.Field<DataGridView>(f, "dgv");
+                    void Type(int row, int col, string text)
+                    {
+                        dgv.CurrentCell = dgv.Rows[row].Cells[col];
+                        dgv.BeginEdit(true);
+                        dgv.EditingControl.Text = text;
+                        dgv.EndEdit();
+                    }
+                    Type(0, 2, "changed");
+                    Type(1, 0, " ");
+                    var added = dgv.NewRowIndex;
+                    Type(added, 0, "10.0.0.9");
+                    Type(added, 1, "u9");
+                    Type(added, 2, "p9");
                     Ui.Field<Button>(f, "btnOk").PerformClick();
                 };
                 Run(() => Ui.Call(F, "Form1_KeyDown", F, new KeyEventArgs(Keys.Control | Keys.P)));
                 Assert.Equal(new[] { "修改成功" }, Ui.Messages);
-                Assert.Equal(saved.Count + 1, vars.ipNamePwdList.Count);
+                Assert.Equal(saved.Count, vars.ipNamePwdList.Count);
+                Assert.DoesNotContain(vars.ipNamePwdList, x => x.remoteIp == saved[1].remoteIp);
                 Assert.Equal("changed", vars.ipNamePwdList[0].password);
                 Assert.Contains(vars.ipNamePwdList, x => x.remoteIp == "10.0.0.9" && x.username == "u9" && x.password == "p9");
 
