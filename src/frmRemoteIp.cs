@@ -27,8 +27,9 @@ namespace CbManager7
             dgv.EndEdit();
             vars.ipNamePwdList.Clear();
             vars.ipNamePwdList.AddRange(dgv.Rows.Cast<DataGridViewRow>()
-                .Where(r => !r.IsNewRow && !string.IsNullOrWhiteSpace(r.Cells[0].Value as string))
-                .Select(r => new RemoteipUsernamePwd { remoteIp = r.Cells[0].Value as string, username = r.Cells[1].Value as string, password = r.Cells[2].Value as string }));
+                .Where(r => !r.IsNewRow)
+                .Select(r => new RemoteipUsernamePwd { remoteIp = r.Cells[0].Value as string, username = r.Cells[1].Value as string, password = r.Cells[2].Value as string })
+                .Where(x => !string.IsNullOrWhiteSpace(x.remoteIp)));
             this.DialogResult = DialogResult.OK;
         }
 
