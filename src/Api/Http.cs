@@ -116,16 +116,20 @@ namespace CbManager7.Api
                         }
                     }
                 }
-                catch (WebException ex)
+                catch (WebException ex) when (ex.Response != null)
                 {
-                    var httpresponse = (HttpWebResponse)ex.Response;
-                    var sr = new StreamReader(httpresponse.GetResponseStream(), Encoding.UTF8, false);
-                    result = sr.ReadToEnd();
+                    using (var httpresponse = (HttpWebResponse)ex.Response)
+                    using (var sr = new StreamReader(httpresponse.GetResponseStream(), Encoding.UTF8, false))
+                    {
+                        result = sr.ReadToEnd();
+                    }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                result = ex.Message;
+                // No answer at all (time-out, dropped connection): an empty result, as when the
+                // request cannot be sent.
+                result = "";
             }
             return result;
         }
