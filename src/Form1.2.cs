@@ -178,19 +178,23 @@ namespace CbManager7 {
             // Empty pieces are discarded, so a clause at the very start or end of the text yields
             // fewer pieces. The piece count therefore depends on where Str sits.
             var list = allStr.Split(new string[] { Str }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            // More than two pieces means Str occurs more than once. Only the first two pieces are
-            // kept and rejoined; anything after the second occurrence is dropped.
-            if (list.Count > 2) {
-                // If only "where" comes before the clause, the whole condition collapses to
-                // "where".
-                if (list[0].Trim().ToLower() == "where")
-                    return "where";
+            // Two or more pieces: Str has text on both sides. Only the first two pieces are kept
+            // and rejoined; anything after a second occurrence is dropped.
+            if (list.Count >= 2) {
+                // If only "where" comes before the clause, the text after it loses its leading
+                // connective: "where a=1 and b=2" without "a=1" gives "where b=2".
+                if (list[0].Trim().ToLower() == "where") {
+                    var rest = list[1].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    if (rest.Count > 0 && (rest[0] == "and" || rest[0] == "or"))
+                        rest.RemoveAt(0);
+                    return ("where " + string.Join(" ", rest)).Trim();
+                }
                 var list2 = list[0].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 // Applies only when the text before the clause has three or more words. Otherwise
                 // the original text is returned unchanged.
                 if (list2.Count > 2) {
                     var ssss = RemoveLastWord(list2);
-                    return ssss + " " + list[1];
+                    return ssss + " " + list[1].Trim();
                 }
             }
             else if (list.Count == 1) {
@@ -198,21 +202,18 @@ namespace CbManager7 {
                 var list3 = list[0].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 return RemoveLastWord(list3);
             }
-            // Reached when Str occurs exactly once in the middle, giving two pieces. It is also
-            // reached when the cases above do not apply. In both cases the text comes back
-            // unchanged, so a middle clause is not removed here.
+            // Reached when the cases above do not apply; the text then comes back unchanged.
             return rlt;
         }
 
         /// <summary>
-        /// Drops the last word only if it is exactly "and" or "or", case-sensitive. List.Remove
-        /// deletes the first equal element, not necessarily the last. Last() throws on an empty
-        /// list.
+        /// Drops the last word only if it is exactly "and" or "or", case-sensitive. Last() throws
+        /// on an empty list.
         /// </summary>
         private string RemoveLastWord(List<string> list) {
             var lw = list.Last();
             if (lw == "and" || lw == "or") {
-                list.Remove(lw);
+                list.RemoveAt(list.Count - 1);
             }
             return string.Join(" ", list);
         }

@@ -125,6 +125,9 @@ namespace CbManager7.Tests
         [InlineData("where a = 1", "a = 1", "", "where")]
         [InlineData("where b = 2 and a = 1", "a = 1", "", "where b = 2")]
         [InlineData("where b = 2 or a = 1", "a = 1", "", "where b = 2")]
+        [InlineData("where b = 2 and c = 3 and a = 1", "a = 1", "", "where b = 2 and c = 3")]
+        [InlineData("where b = 2 and a = 1 and c = 3", "a = 1", "", "where b = 2 and c = 3")]
+        [InlineData("where a = 1 and b = 2", "a = 1", "", "where b = 2")]
         public void ShowSql_EditsTheConditionBox(string text, string old, string add, string expected)
         {
             Ui.Do(() => box.Text = text);
