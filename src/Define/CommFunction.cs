@@ -208,19 +208,16 @@ namespace CbManager7.Define
         public static void NewResultHandle(string json)
         {
 
-            // If parsing fails, the exception is only logged and vars keeps its earlier values.
-            // Fields assigned before the failing step may already hold the new response while
-            // Records still holds the old one.
+            // If parsing fails, the exception is only logged and vars keeps all its earlier values:
+            // the records are translated before any of them is assigned.
             try
             {
                 SearchResult result = JsonConvert.DeserializeObject<SearchResult>(json);
+                var records = TranslateRecord(result.list);
                 vars.Result = result;
                 vars.CurrentPage = result.page;
                 vars.TotalCount = result.total;
-
-                // Records is assigned last, so a failure inside TranslateRecord leaves the
-                // previous records in place next to the new page and total.
-                vars.Records = TranslateRecord(result.list);
+                vars.Records = records;
 
             }
             catch (System.Exception ex)
