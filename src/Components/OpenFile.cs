@@ -145,7 +145,7 @@ namespace CbManager7.Components
                 {
                     if (FileShare.connectStateInit("net use * /del /y"))
                     {
-                        return FileShare.connectState(@"\" + ip, item.username, item.password);
+                        return FileShare.connectState(@"\\" + ip, item.username, item.password);
                     }
                 }
             }
@@ -185,13 +185,13 @@ namespace CbManager7.Components
                 "http://192.168.1.42:52017/detect",
                 "http://203.0.113.42:52017/detect",
             };
-            var serverip = outip_list.AsParallel().FirstOrDefault(s => checkUrlHead(s + "?url=" + urlforpublish));
+            var serverip = outip_list.AsParallel().FirstOrDefault(s => checkUrlHead(s + "?url=" + Uri.EscapeDataString(urlforpublish)));
             timer.Stop();
             Debug.WriteLine($"检查远程文件所用时间为 {timer.ElapsedMilliseconds} 毫秒");
 
             if (serverip!=null)
             {
-                return serverip + "?url=" + urlforpublish;
+                return serverip + "?url=" + Uri.EscapeDataString(urlforpublish);
             }
             else
             {
@@ -206,8 +206,10 @@ namespace CbManager7.Components
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
                 req.Method = "HEAD";
                 req.Timeout = 5000;
-                HttpWebResponse response = (HttpWebResponse)req.GetResponse();
-                return (response.StatusCode == HttpStatusCode.OK);
+                using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                {
+                    return (response.StatusCode == HttpStatusCode.OK);
+                }
             }
             catch
             {
