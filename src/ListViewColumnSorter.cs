@@ -46,11 +46,17 @@ namespace CbManager7
             //比较
             string s1 = "";
             string s2 = "";
-            // An index beyond an item's subitems throws here; whichever text was not yet read
-            // stays empty.
+            // An index beyond an item's subitems throws here; that item's text stays empty,
+            // whichever side it is on.
             try
             {
                 s1 = listviewX.SubItems[columnToSort].Text;
+            }
+            catch
+            {
+            }
+            try
+            {
                 s2 = listviewY.SubItems[columnToSort].Text;
             }
             catch

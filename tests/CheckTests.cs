@@ -26,7 +26,7 @@ namespace CbManager7.Tests
         static ListView L => MainWindow.List;
 
         /// <summary>stubs/run, found through stubs/bin on PATH (where cmd.exe stands in).</summary>
-        static string RunDir => Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("PATH")
+        internal static string RunDir => Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("PATH")
             .Split(Path.PathSeparator).First(p => File.Exists(Path.Combine(p, "cmd.exe")))), "run");
 
         /// <summary>This month's table, the columns a check reads, the rows of where, these ids selected.</summary>

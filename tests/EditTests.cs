@@ -188,6 +188,7 @@ namespace CbManager7.Tests
         public void Open_HandsTheRecordsLocalFileAndFolderToTheShell()
         {
             Show(Now, "where id = 1", 1);
+            vars.Records.Single().urlforpublish = new Field("urlforpublish", null); // as a JSON null gives it
             var local = vars.Records.Single().getValueString("local_path");
             Assert.Equal(local, OpenFile.testFile(local, "", ""));
             Assert.Equal(local.Substring(0, local.LastIndexOf('\\')), OpenFile.testDirectory(local, ""));
@@ -208,6 +209,18 @@ namespace CbManager7.Tests
             var r = vars.Records.Single();
             var path = OpenFile.testFile(r.getValueString("local_path"), r.getValueString("remote_path"), r.getValueString("urlforpublish"));
             Assert.Equal(expected == null ? "" : r.getValueString(expected), path);
+        }
+
+        [Fact]
+        public void OpenFile_RemotePathConnectsItsShareFirst()
+        {
+            var log = System.IO.Path.Combine(CheckTests.RunDir, "cmd.log");
+            int lines = System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log).Length : 0;
+            var login = new RemoteipUsernamePwd { remoteIp = "127.0.0.1", username = "u1", password = "p1" };
+            vars.ipNamePwdList.Add(login);
+            try { Assert.Equal("", OpenFile.testFile("", @"\\127.0.0.1\share\none.pdf", "")); }
+            finally { vars.ipNamePwdList.Remove(login); }
+            Assert.Contains(System.IO.File.ReadAllLines(log).Skip(lines), l => l.EndsWith(@"net use \\127.0.0.1 p1 /user:u1"));
         }
 
         [Fact]
@@ -238,6 +251,7 @@ namespace CbManager7.Tests
         {
             Show(Now, "where id in (1,12)", 1, 12);
             Ui.Do(() => vars.lvilist.Single(x => x.Text == "1").Text = "999");
+            Ui.Do(() => vars.lvilist.Single(x => x.Text == "12").SubItems[Col("file_name")].Text = "zs_12"); // a name with no suffix
             Ui.OnDialog = f => f.BeginInvoke(new Action(() =>
             {
                 Ui.Field<TextBox>(f, "tbSuffix").Text = "docx";
@@ -276,6 +290,9 @@ namespace CbManager7.Tests
             var message = Ui.Messages.Single();
             Assert.Contains("parsing", message);
             Assert.EndsWith("\r\nnot json", message);
+            Ui.Do(Clipboard.Clear);
+            Ui.Do(() => Ui.Click(F, "规整title根据source规整titleToolStripMenuItem"));
+            Assert.Equal(2, Ui.Messages.Count);
             Assert.Equal(title, Server(5).getValueString("title"));
         }
     }

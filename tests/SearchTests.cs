@@ -109,6 +109,45 @@ namespace CbManager7.Tests
             Assert.Equal("zs", vars.user.shortName);
         }
 
+        /// <summary>A sign-in server that reads the request and hangs up without an answer.</summary>
+        [Fact]
+        public void J1_LoginWithNoAnswerIsRefused()
+        {
+            var server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            server.Start();
+            var auth = vars.AuthUrl;
+            var t = new System.Threading.Thread(() =>
+            {
+                using (var c = server.AcceptTcpClient())
+                {
+                    var buf = new byte[4096];
+                    var s = c.GetStream();
+                    for (var got = ""; !got.EndsWith("}");)
+                        got += System.Text.Encoding.UTF8.GetString(buf, 0, s.Read(buf, 0, buf.Length));
+                }
+            }) { IsBackground = true };
+            t.Start();
+            try
+            {
+                vars.AuthUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+                Assert.False(Forms.PasswordLogin("zhangsan", "123456"));
+                Assert.Equal("zs", vars.user.shortName);
+            }
+            finally { vars.AuthUrl = auth; server.Stop(); }
+        }
+
+        [Fact]
+        public void J1_NoNetworkAnswersShowsNeither()
+        {
+            var (inUrl, outUrl) = (vars.inUrl, vars.outUrl);
+            try
+            {
+                vars.inUrl = vars.outUrl = "http://127.0.0.1:1";
+                Assert.Equal("内外网都不能用！", vars.inoutDic[Forms.WhichBaseUrl()]);
+            }
+            finally { (vars.inUrl, vars.outUrl) = (inUrl, outUrl); }
+        }
+
         [Fact]
         public void J2_SearchShowsColumnsRowsAndCounts()
         {
@@ -135,6 +174,18 @@ namespace CbManager7.Tests
             Assert.Equal(refused ? new[] { "语句中含中敏感词，不能执行" } : new string[0], Ui.Messages);
             Assert.Equal(new[] { 1, 2, 3, 4 }, Ids().OrderBy(i => i));
             Assert.Equal("1~4/4", Text("tsslStatInfo"));
+        }
+
+        /// <summary>A page whose record holds a broken JSON column leaves the last page whole.</summary>
+        [Fact]
+        public void J2_UnreadablePageKeepsTheLastOne()
+        {
+            Search(Now, "where id < 5");
+            var records = vars.Records;
+            CommFunction.NewResultHandle("{\"total\":99,\"page\":3,\"size\":30,\"list\":[{\"id\":7,\"author_json\":\"[{\"}]}");
+            Assert.Equal((0, 4), (vars.CurrentPage, vars.TotalCount));
+            Assert.Same(records, vars.Records);
+            Assert.Equal(4, vars.Result.total);
         }
 
         [Fact]

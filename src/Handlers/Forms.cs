@@ -339,7 +339,7 @@ namespace CbManager7.Handlers {
                 }
                 //如果是最后一页的话，排序
                 if (vars.AllRecords.Count == sr.total) {
-                    vars.AllRecords.OrderBy(x => x.id);
+                    vars.AllRecords = vars.AllRecords.OrderBy(x => (int)x.id.content).ToList();
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message);
@@ -497,7 +497,7 @@ namespace CbManager7.Handlers {
             }
 
             string FieldName = statusField;
-            var fd = vars.fields.First(f => f.name == FieldName);
+            var fd = vars.fields.FirstOrDefault(f => f.name == FieldName);
             if (fd == null) {
                 var dd = new ExecuteResult { message = "没有对应的字段(" + FieldName + ")" };
                 return new List<ExecuteResult> { dd };
@@ -807,7 +807,7 @@ namespace CbManager7.Handlers {
             }
             string local = dd.local_path?.content?.ToString();
             string remote = dd.remote_path?.content?.ToString();
-            string urlforpublish = dd.urlforpublish?.content.ToString();
+            string urlforpublish = dd.urlforpublish?.content?.ToString();
             if (fileOpen) {
 
                 //测试源文件路径id,winodws形式，测试nginx形式
@@ -1014,7 +1014,7 @@ namespace CbManager7.Handlers {
             var dic = new Dictionary<int, KeyValuePair<int, string>>();
             foreach (ListViewItem selectedItem in GetListviewSelectedItems(lv)) {
                 var cur = selectedItem.SubItems[columnIndex].Text;
-                cur = cur.Substring(0, cur.LastIndexOf('.') + 1) + surfix;
+                cur = (cur.Contains(".") ? cur.Substring(0, cur.LastIndexOf('.') + 1) : cur + ".") + surfix;
                 //逗号之前是主键id，逗号之后是替换的数据
                 dic.Add(selectedItem.Index, new KeyValuePair<int, string>(int.Parse(selectedItem.Text), cur));
             }
@@ -1071,7 +1071,7 @@ namespace CbManager7.Handlers {
 
         //将单位标题填进去
         public static void SetValue(ListView lv) {
-            var s = Clipboard.GetData(DataFormats.StringFormat).ToString();
+            var s = Clipboard.GetData(DataFormats.StringFormat)?.ToString() ?? "";
             List<titlesource> tsList = null;
             try {
                 tsList = JsonConvert.DeserializeObject<List<titlesource>>(s);
@@ -1425,7 +1425,7 @@ namespace CbManager7.Handlers {
             Point tmpPoint = lv.PointToClient(Control.MousePosition);
             ListViewItem tmpListViewItem = lv.GetItemAt(tmpPoint.X, tmpPoint.Y);
 
-            ListViewItem.ListViewSubItem tmpListViewSubItem = tmpListViewItem.GetSubItemAt(tmpPoint.X, tmpPoint.Y);
+            ListViewItem.ListViewSubItem tmpListViewSubItem = tmpListViewItem?.GetSubItemAt(tmpPoint.X, tmpPoint.Y);
 
             if (tmpListViewSubItem != null) {
                 s = tmpListViewSubItem.Text;

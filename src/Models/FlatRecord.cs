@@ -153,7 +153,7 @@ namespace CbManager7.Models
 
         /// <summary>
         /// Returns content typed by dataType: "int" unboxes to int, "datetime" to DateTime,
-        /// anything else casts to string; an unknown name or null Field gives null.
+        /// anything else casts to string; an unknown name, a null Field or null content gives null.
         /// </summary>
         public object getValue(string name)
         {
@@ -168,14 +168,14 @@ namespace CbManager7.Models
                     // the string branch.
                     if(f.dataType == "int")
                     {
-                        // Unboxing needs content to be a boxed int exactly; a boxed long would
-                        // throw here.
-                        return (int)f.content;
+                        // Unboxing needs content to be a boxed int exactly, or null; a boxed long
+                        // would throw here.
+                        return (int?)f.content;
                     }
                     else if(f.dataType == "datetime")
                     {
-                        // content must be a boxed DateTime for this unbox.
-                        return (DateTime)f.content;
+                        // content must be a boxed DateTime, or null, for this unbox.
+                        return (DateTime?)f.content;
                     }
                     else
                     {
