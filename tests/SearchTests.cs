@@ -122,8 +122,9 @@ namespace CbManager7.Tests
                 {
                     var buf = new byte[4096];
                     var s = c.GetStream();
-                    for (var got = ""; !got.EndsWith("}");)
-                        got += System.Text.Encoding.UTF8.GetString(buf, 0, s.Read(buf, 0, buf.Length));
+                    var got = "";
+                    for (int n; !got.EndsWith("}") && (n = s.Read(buf, 0, buf.Length)) > 0;)
+                        got += System.Text.Encoding.UTF8.GetString(buf, 0, n);
                 }
             }) { IsBackground = true };
             t.Start();
