@@ -102,7 +102,7 @@ namespace CbManager7
             {
                 // Errors from opening links in Chrome are shown in a message box. The Internet
                 // Explorer item below has no such handling.
-                Forms.OPenLinks(listView1, cbMyTables, "chrome.exe");
+                Forms.OpenLinks(listView1, cbMyTables, "chrome.exe");
             }
             catch (Exception ex)
             {
@@ -187,16 +187,16 @@ namespace CbManager7
         {
             Suffix s = new Suffix();
             // The rename is done through this callback, not on the dialog's OK result.
-            s.getSurfixCallback = GetSurfix;
+            s.getSuffixCallback = GetSuffix;
             if (DialogResult.OK == s.ShowDialog())
             {
 
             }
         }
 
-        private void GetSurfix(string name)
+        private void GetSuffix(string name)
         {
-            Forms.AlterSurfix(name, listView1);
+            Forms.AlterSuffix(name, listView1);
         }
 
         private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -289,7 +289,7 @@ namespace CbManager7
 
         private void iEToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Forms.OPenLinks(listView1, cbMyTables, "iexplore.exe");
+            Forms.OpenLinks(listView1, cbMyTables, "iexplore.exe");
         }
 
         private void listView1_MouseClick(object sender, MouseEventArgs e)
@@ -349,11 +349,11 @@ namespace CbManager7
             {
                 // Setting the combo indexes and the content text raises their change handlers,
                 // which rebuild both filter fragments from the reset values.
-                SetSecondSeatchSelcted();
+                SetSecondSearchSelected();
             }
         }
 
-        private void SetSecondSeatchSelcted()
+        private void SetSecondSearchSelected()
         {
             tscbfield.SelectedIndex = 0;
             tscbcondition.SelectedIndex = 1;

@@ -39,7 +39,7 @@ namespace CbManager7 {
         /// </summary>
         private void InitTextBoxRemind() {
             tstbSearchCondition.AutoCompleteCustomSource.Clear();
-            firstemind.InitAutoCompleteCustomSource(tstbSearchCondition, "FirstWhere.txt");
+            firstRemind.InitAutoCompleteCustomSource(tstbSearchCondition, "FirstWhere.txt");
             secondRemind.InitAutoCompleteCustomSource(tstbSearchCondition, "SecondWhere.txt");
         }
 
@@ -96,7 +96,7 @@ namespace CbManager7 {
             // A condition is remembered only when the condition box is not blank. The content
             // box's text is stored alongside it, even when that text is empty.
             if (tstbSearchCondition.Text.Trim() != "") {
-                firstemind.Remind(tstbSearchCondition.Text.Trim());
+                firstRemind.Remind(tstbSearchCondition.Text.Trim());
                 secondRemind.Remind(tstbcontent.Text.Trim());
                 // Reloads autocomplete right after saving, so the condition just used is offered
                 // at once.
@@ -234,7 +234,7 @@ namespace CbManager7 {
                 var thread1 = new Thread(() => {
                     // Each thread reads tstbSearchCondition.Text from a non-UI thread. The threads
                     // run concurrently, so their completion order is not fixed.
-                    Forms.GetAllRecored(limit_num, page, tstbSearchCondition.Text);
+                    Forms.GetAllRecords(limit_num, page, tstbSearchCondition.Text);
                 }) {
                     // Background threads do not keep the process alive after the main form closes.
                     IsBackground = true

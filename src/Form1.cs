@@ -26,7 +26,7 @@ namespace CbManager7
         /// Input-suggestion helpers for the search text boxes. They are created in Form1_Load, not
         /// in the constructor.
         /// </summary>
-        private TextBoxRemind firstemind = null;
+        private TextBoxRemind firstRemind = null;
         private TextBoxRemind secondRemind = null;
 
         private bool init = true;
@@ -97,12 +97,12 @@ namespace CbManager7
             this.ShowInTaskbar = false;
 
             #endregion
-            firstemind = new TextBoxRemind();
+            firstRemind = new TextBoxRemind();
             secondRemind = new TextBoxRemind();
             mySorter=new MySorter();
             InitTextBoxRemind();
             SetBaseUrl();
-            SetEedsave();
+            SetEndSave();
 
             CommFunction.InitFields();
             Logger.log("登录");
@@ -152,26 +152,26 @@ namespace CbManager7
         /// If the file is missing or its JSON cannot be parsed, nothing is restored and the current
         /// defaults stay.
         /// </summary>
-        private void SetEedsave()
+        private void SetEndSave()
         {
-            EndSave eedsave = null;
+            EndSave endSave = null;
             if (File.Exists(vars.endSavePath))
             {
-                string eedsaveText = File.ReadAllText(vars.endSavePath);
+                string endSaveText = File.ReadAllText(vars.endSavePath);
                 try
                 {
-                    eedsave = JsonConvert.DeserializeObject<EndSave>(eedsaveText);
+                    endSave = JsonConvert.DeserializeObject<EndSave>(endSaveText);
                 }
                 catch { }
             }
-            if (eedsave != null)
+            if (endSave != null)
             {
                 // A saved page size of zero or less is ignored, so the current value of
                 // vars.PageSize is kept.
-                if (eedsave.pageSize > 0) vars.PageSize = eedsave.pageSize;
-                if (eedsave.columnNameWidth != null && eedsave.columnNameWidth.Count > 0)
+                if (endSave.pageSize > 0) vars.PageSize = endSave.pageSize;
+                if (endSave.columnNameWidth != null && endSave.columnNameWidth.Count > 0)
                 {
-                    eedsave.columnNameWidth.ForEach(x =>
+                    endSave.columnNameWidth.ForEach(x =>
                     {
                         // Widths already in the dictionary win over saved ones. Saved duplicates
                         // of a column name are skipped after the first, so Add never throws on a
@@ -180,12 +180,12 @@ namespace CbManager7
 
                     });
                 }
-                if (eedsave.ipNamePwdList != null && eedsave.ipNamePwdList.Count > 0)
+                if (endSave.ipNamePwdList != null && endSave.ipNamePwdList.Count > 0)
                 {
                     // Credentials are matched on remoteIp only, and just the first match is taken.
                     // A saved entry is appended only when that address is not yet in the list;
                     // otherwise its saved login replaces the listed one.
-                    eedsave.ipNamePwdList.ForEach(x =>
+                    endSave.ipNamePwdList.ForEach(x =>
                     {
                         var t = vars.ipNamePwdList.FirstOrDefault(y => y.remoteIp == x.remoteIp);
                         if (t == null)
@@ -205,9 +205,9 @@ namespace CbManager7
         /// <summary>
         /// 设置检查服务器是否在线的定时器
         /// </summary>
-        private void CheckServer(int inrerval)
+        private void CheckServer(int interval)
         {
-            var t = new System.Timers.Timer(inrerval);
+            var t = new System.Timers.Timer(interval);
             t.Enabled = true;
             t.Elapsed += Time_Elapsed;
         }

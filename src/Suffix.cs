@@ -4,11 +4,11 @@ using System.Windows.Forms;
 namespace CbManager7
 {
     /// <summary>
-    /// 修改文件后缀：确定后把输入的后缀交给 getSurfixCallback。
+    /// 修改文件后缀：确定后把输入的后缀交给 getSuffixCallback。
     /// </summary>
     public class Suffix : Form
     {
-        public Action<string> getSurfixCallback;
+        public Action<string> getSuffixCallback;
 
         private Label lbSuffix;
         private TextBox tbSuffix;
@@ -40,7 +40,7 @@ namespace CbManager7
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            getSurfixCallback?.Invoke(tbSuffix.Text.Trim());
+            getSuffixCallback?.Invoke(tbSuffix.Text.Trim());
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

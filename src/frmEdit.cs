@@ -69,9 +69,9 @@ namespace CbManager7
             string value = tbValue.Text;
             List<ExecuteResult> result;
             if (!string.IsNullOrEmpty(field.fieldGroupName))
-                result = Forms.ExecuteRepalceField(ids, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, value);
+                result = Forms.ExecuteReplaceField(ids, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, value);
             else
-                result = Forms.ExecuteRepalceField(ids, field.name, "", -1, value);
+                result = Forms.ExecuteReplaceField(ids, field.name, "", -1, value);
 
             if (result == null || result.Count > 0)
             {
@@ -80,7 +80,7 @@ namespace CbManager7
                 return;
             }
             if (index >= 0)
-                Forms.AlterVieldValue(lv, lvids, index, value);
+                Forms.AlterFieldValue(lv, lvids, index, value);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -135,7 +135,7 @@ namespace CbManager7.Tests
         public void Md5Check_MarksKnownFilesAsRepeated(string item, int selected, bool id15Repeated)
         {
             const string title15 = "论文查重系统比较（15）", title16 = "知识图谱构建方法综述（16）";
-            Forms.ExecuteRepalceField(new List<int> { 15 }, "title", "", -1, title15);
+            Forms.ExecuteReplaceField(new List<int> { 15 }, "title", "", -1, title15);
             Show("where id in (15, 16)", selected);
             Ui.Reset();
             Ui.Do(() => Ui.Click(F, item));
@@ -314,7 +314,7 @@ namespace CbManager7.Tests
                 Ui.Do(() => Form1.DoClosing(L));
                 vars.ipNamePwdList.RemoveAll(x => x.remoteIp == "10.0.0.9");
                 vars.ipNamePwdList[0].password = "other";
-                Ui.Do(() => Ui.Call(F, "SetEedsave"));
+                Ui.Do(() => Ui.Call(F, "SetEndSave"));
                 Assert.Equal("changed", vars.ipNamePwdList[0].password);
                 Assert.Contains(vars.ipNamePwdList, x => x.remoteIp == "10.0.0.9" && x.password == "p9");
             }

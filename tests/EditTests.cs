@@ -237,7 +237,7 @@ namespace CbManager7.Tests
         public void Links_PageLinksEachFileNameToItsSource()
         {
             Show(Now, "where id in (1,3,4)", 1, 3);
-            var page = Ui.Get(() => Forms.GethtmlStr(Forms.GetFilenameSorce(Lv), Now, @"D:\nginx\html\CbManager7links.html"));
+            var page = Ui.Get(() => Forms.GethtmlStr(Forms.GetFilenameSource(Lv), Now, @"D:\nginx\html\CbManager7links.html"));
             Assert.Contains("<div><a href='http://127.0.0.1:8907/zs_01.pdf'>zs_01.pdf</a></div>", page);
             Assert.Contains("<div><a href='http://127.0.0.1:8907/zs_03.pdf'>zs_03.pdf</a></div>", page);
             Assert.DoesNotContain("zs_04", page);

@@ -394,7 +394,7 @@ namespace CbManager7.Tests
                     ipNamePwdList = new List<RemoteipUsernamePwd> { new RemoteipUsernamePwd { remoteIp = "192.168.1.103", username = "u9", password = "p9" }, new RemoteipUsernamePwd { remoteIp = "10.0.0.9", username = "u10", password = "p10" } },
                 };
                 File.WriteAllText(vars.endSavePath, JsonConvert.SerializeObject(save));
-                Ui.Do(() => Ui.Call(f, "SetEedsave"));
+                Ui.Do(() => Ui.Call(f, "SetEndSave"));
                 Assert.Equal(42, vars.PageSize);
                 Assert.Equal(new Dictionary<string, int> { { "id", 50 }, { "title", 111 }, { "location", 222 } }, vars.columnNamewidthDic);
                 var login = vars.ipNamePwdList.Single(x => x.remoteIp == "192.168.1.103");

@@ -258,35 +258,35 @@ namespace CbManager7.Define
                         r.authorJson = new List<Author>();
                     // A string that is not valid JSON throws here; the exception leaves the
                     // ForEach, and NewResultHandle or SomeResultHandle catches it.
-                    if (CanJsonDeserilize(r.author_json))
+                    if (CanJsonDeserialize(r.author_json))
                         r.authorJson = JsonConvert.DeserializeObject<List<Author>>(r.author_json);
                 }
                 if (r.db_json != null)
                 {
                     if (r.dbJson == null)
                         r.dbJson = new List<Db>();
-                    if (CanJsonDeserilize(r.db_json))
+                    if (CanJsonDeserialize(r.db_json))
                         r.dbJson = JsonConvert.DeserializeObject<List<Db>>(r.db_json);
                 }
                 if (r.publish_json != null)
                 {
                     if (r.publishJson == null)
                         r.publishJson = new Models.Publish();
-                    if (CanJsonDeserilize(r.publish_json))
+                    if (CanJsonDeserialize(r.publish_json))
                         r.publishJson = JsonConvert.DeserializeObject<Publish>(r.publish_json);
                 }
                 if (r.series_json != null)
                 {
                     if (r.seriesJson == null)
                         r.seriesJson = new Models.Series();
-                    if (CanJsonDeserilize(r.series_json))
+                    if (CanJsonDeserialize(r.series_json))
                         r.seriesJson = JsonConvert.DeserializeObject<Series>(r.series_json);
                 }
                 if (r.source_json != null)
                 {
                     if (r.sourceJson == null)
                         r.sourceJson = new Models.Source();
-                    if (CanJsonDeserilize(r.source_json))
+                    if (CanJsonDeserialize(r.source_json))
                         r.sourceJson = JsonConvert.DeserializeObject<Source>(r.source_json, js);
                 }
 
@@ -294,7 +294,7 @@ namespace CbManager7.Define
                 {
                     if (r.dissertationJson == null)
                         r.dissertationJson = new Models.Dissertation();
-                    if (CanJsonDeserilize(r.dissertation_json))
+                    if (CanJsonDeserialize(r.dissertation_json))
                         r.dissertationJson = JsonConvert.DeserializeObject<Dissertation>(r.dissertation_json);
                 }
                 // The catch only rethrows, so an evaluation failure acts the same as a failure in
@@ -305,7 +305,7 @@ namespace CbManager7.Define
                     {
                         if (r.evaluationJson == null)
                             r.evaluationJson = new Models.Evaluation();
-                        if (CanJsonDeserilize(r.evaluation_json))
+                        if (CanJsonDeserialize(r.evaluation_json))
                             r.evaluationJson = JsonConvert.DeserializeObject<Evaluation>(r.evaluation_json, js);
                     }
                     catch (System.Exception ex)
@@ -318,7 +318,7 @@ namespace CbManager7.Define
                 {
                     if (r.fulltextJson == null)
                         r.fulltextJson = new Models.Fulltext();
-                    if (CanJsonDeserilize(r.fulltext_json))
+                    if (CanJsonDeserialize(r.fulltext_json))
                         r.fulltextJson = JsonConvert.DeserializeObject<Fulltext>(r.fulltext_json);
                 }
                 // A process failure is logged here and then rethrown to the caller, so the whole
@@ -331,7 +331,7 @@ namespace CbManager7.Define
 
                         if (r.processJson == null)
                             r.processJson = new Models.Process();
-                        if (CanJsonDeserilize(r.process_json))
+                        if (CanJsonDeserialize(r.process_json))
                             r.processJson = JsonConvert.DeserializeObject<Models.Process>(r.process_json, js);
                     }
                     catch (Exception ex)
@@ -354,7 +354,7 @@ namespace CbManager7.Define
         /// Only the exact text "{}" is rejected. "[]", whitespace-padded "{ }" and empty strings
         /// still reach the deserializer.
         /// </summary>
-        private static bool CanJsonDeserilize(string value)
+        private static bool CanJsonDeserialize(string value)
         {
             if (new List<string> { "{}" }.Contains(value))
             {

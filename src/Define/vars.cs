@@ -86,7 +86,7 @@ namespace CbManager7.Define
         /// </summary>
         public static string CurrentTable = "";
         public static bool bChangeTable = false;
-        public static bool bLaodAll = false;
+        public static bool bLoadAll = false;
 
         /// <summary>
         ///当前页

@@ -314,14 +314,14 @@ namespace CbManager7.Handlers {
         /// <summary>
         /// 只取搜索页的内容
         /// </summary>
-        /// <param name="pagsize"></param>
+        /// <param name="pageSize"></param>
         /// <param name="pageNum"></param>
-        public static void GetAllRecored(int pagsize, int pageNum, string where) {
+        public static void GetAllRecords(int pageSize, int pageNum, string where) {
             var list = new List<KeyValuePair<string, string>>{
                 new KeyValuePair<string, string>("table",vars.CurrentTable),
                 new KeyValuePair<string, string>("where",where),
                 new KeyValuePair<string, string>("page",pageNum.ToString()),
-                new KeyValuePair<string, string>("size",pagsize.ToString()),
+                new KeyValuePair<string, string>("size",pageSize.ToString()),
                 new KeyValuePair<string, string>("sort","id"),
                 new KeyValuePair<string, string>("dir","desc")
             };
@@ -607,7 +607,7 @@ namespace CbManager7.Handlers {
             });
         }
 
-        public static List<ExecuteResult> ExecuteRepalceField(List<Int32> ids, string field, string subfield, int pos, string newValue) {
+        public static List<ExecuteResult> ExecuteReplaceField(List<Int32> ids, string field, string subfield, int pos, string newValue) {
             var d = api.UpdateJsonField(ids, field, subfield, pos, newValue);
             return d;
         }
@@ -873,12 +873,12 @@ namespace CbManager7.Handlers {
         private static bool OpenShare(string shareIp, string userName, string pwd, bool fileOpen, string fileFullName) {
             bool isOpen = false;
             if (Models.FileShare.connectState(@"\\" + shareIp, userName, pwd)) {
-                isOpen = OpenFileOrDire(fileFullName, fileOpen);
+                isOpen = OpenFileOrDir(fileFullName, fileOpen);
             }
             return isOpen;
         }
 
-        private static bool OpenFileOrDire(string fileFullName, bool fileOpen) {
+        private static bool OpenFileOrDir(string fileFullName, bool fileOpen) {
             bool isOpen = false;
             try {
                 string dirPath = Path.GetDirectoryName(fileFullName);
@@ -914,7 +914,7 @@ namespace CbManager7.Handlers {
             return sb.ToString();
         }
 
-        public static Dictionary<string, string> GetFilenameSorce(ListView li) {
+        public static Dictionary<string, string> GetFilenameSource(ListView li) {
             var sel = GetListviewSelectedItems(li);
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
@@ -954,7 +954,7 @@ namespace CbManager7.Handlers {
         }
         
 
-        public static void AlterVieldValue(ListView li, List<int> rowList, int fieldColumnIndex, string value) {
+        public static void AlterFieldValue(ListView li, List<int> rowList, int fieldColumnIndex, string value) {
             foreach (var item in rowList)
                 li.Items[item].SubItems[fieldColumnIndex].Text = value;
         }
@@ -1000,9 +1000,9 @@ namespace CbManager7.Handlers {
         /// <summary>
         /// 修改后缀名
         /// </summary>
-        /// <param name="surfix"></param>
+        /// <param name="suffix"></param>
         /// <param name="lv"></param>
-        public static void AlterSurfix(string surfix, ListView lv) {
+        public static void AlterSuffix(string suffix, ListView lv) {
             int columnIndex = 0;
             foreach (ColumnHeader ch in lv.Columns) {
                 if (ch.Text == "file_name")
@@ -1014,12 +1014,12 @@ namespace CbManager7.Handlers {
             var dic = new Dictionary<int, KeyValuePair<int, string>>();
             foreach (ListViewItem selectedItem in GetListviewSelectedItems(lv)) {
                 var cur = selectedItem.SubItems[columnIndex].Text;
-                cur = (cur.Contains(".") ? cur.Substring(0, cur.LastIndexOf('.') + 1) : cur + ".") + surfix;
+                cur = (cur.Contains(".") ? cur.Substring(0, cur.LastIndexOf('.') + 1) : cur + ".") + suffix;
                 //逗号之前是主键id，逗号之后是替换的数据
                 dic.Add(selectedItem.Index, new KeyValuePair<int, string>(int.Parse(selectedItem.Text), cur));
             }
             dic.ForEach(x => {
-                var exe = ExecuteRepalceField(new List<int> { x.Value.Key }, "source_json", "file_name", 1, x.Value.Value);
+                var exe = ExecuteReplaceField(new List<int> { x.Value.Key }, "source_json", "file_name", 1, x.Value.Value);
                 if (exe == null || exe.Count == 0)
                     lv.Items[x.Key].SubItems[columnIndex].Text = x.Value.Value;
                 else
@@ -1036,15 +1036,15 @@ namespace CbManager7.Handlers {
             return index;
         }
 
-        public static void OPenLinks(ListView listView1, System.Windows.Forms.ToolStripComboBox cbMyTables, string brower) {
+        public static void OpenLinks(ListView listView1, System.Windows.Forms.ToolStripComboBox cbMyTables, string browser) {
 
             //先创建本地的html文件，再打开本地文件的地址！
             string path = @"D:\nginx\html\CbManager7links.html";
-            var dic = GetFilenameSorce(listView1);
+            var dic = GetFilenameSource(listView1);
             string content = GethtmlStr(dic, cbMyTables.SelectedItem.ToString(), path);
             CreateTxt(path, content);
             if (File.Exists(path))
-                Process.Start(brower, "http://localhost/CbManager7links.html");
+                Process.Start(browser, "http://localhost/CbManager7links.html");
         }
 
         #endregion
@@ -1099,7 +1099,7 @@ namespace CbManager7.Handlers {
                 if (tsl != null) {
                     if (tsl.title != title) {
                         int id = int.Parse(lvi.SubItems[idIndex].Text);
-                        var els = ExecuteRepalceField(new List<int> { id }, "title", "", -1, tsl.title);
+                        var els = ExecuteReplaceField(new List<int> { id }, "title", "", -1, tsl.title);
                         lvi.SubItems[titleIndex].Text = tsl.title;
                         lv.Invalidate();
 
@@ -1329,11 +1329,11 @@ namespace CbManager7.Handlers {
                 if (completeList.Count == count)
                     MessageBox.Show("全部下载完成!");
                 else {
-                    string info = "完成:" + GetresuShowStr(completeList) + "\r\n"
-                                + "进行中:" + GetresuShowStr(activeList) + "\r\n"
-                                + "下载错误:" + GetresuShowStr(errorList) + "\r\n"
-                                + "下载移除:" + GetresuShowStr(removeList) + "\r\n"
-                                + "检查失败:" + GetresuShowStr(failList) + "\r\n";
+                    string info = "完成:" + GetResultShowStr(completeList) + "\r\n"
+                                + "进行中:" + GetResultShowStr(activeList) + "\r\n"
+                                + "下载错误:" + GetResultShowStr(errorList) + "\r\n"
+                                + "下载移除:" + GetResultShowStr(removeList) + "\r\n"
+                                + "检查失败:" + GetResultShowStr(failList) + "\r\n";
                     MessageBox.Show(info);
                 }
             }
@@ -1341,7 +1341,7 @@ namespace CbManager7.Handlers {
 
         }
 
-        private static string GetresuShowStr(List<string> list) {
+        private static string GetResultShowStr(List<string> list) {
             return list == null || list.Count == 0 ? "0" : string.Format("{0}({1})", list.Count, string.Join(",", list));
         }
 
@@ -1496,8 +1496,8 @@ namespace CbManager7.Handlers {
             cfAllList.Add(check);
 
 
-            if (check.repeatYestIdList == null)
-                check.repeatYestIdList = new List<int>();
+            if (check.repeatYesIdList == null)
+                check.repeatYesIdList = new List<int>();
             if (check.repeatNOIdList == null)
                 check.repeatNOIdList = new List<int>();
             if (check.repeatNullIdList == null)
@@ -1537,13 +1537,13 @@ namespace CbManager7.Handlers {
                 }
 
                 string message = "重复";
-                if (cfa.repeatYestIdList != null && cfa.repeatYestIdList.Count > 0) {
+                if (cfa.repeatYesIdList != null && cfa.repeatYesIdList.Count > 0) {
                     //替换掉title
-                    if (0 == ExecuteRepalceField(cfa.repeatYestIdList, "title", "", -1, message).Count) {
+                    if (0 == ExecuteReplaceField(cfa.repeatYesIdList, "title", "", -1, message).Count) {
 
                         if (yes) {
                             //界面更新
-                            ShowValueInListview(cfa.repeatYestIdList, lv, "title", message);
+                            ShowValueInListview(cfa.repeatYesIdList, lv, "title", message);
                         }
                     }
                 }
@@ -1594,7 +1594,7 @@ namespace CbManager7.Handlers {
                         case false:
                             check.repeatNOIdList.Add(c); break;
                         case true:
-                            check.repeatYestIdList.Add(c); break;
+                            check.repeatYesIdList.Add(c); break;
                         default:
                             check.repeatNullIdList.Add(c); break;
                     }
@@ -1608,7 +1608,7 @@ namespace CbManager7.Handlers {
             }
         }
 
-        private static List<List<T>> SeperateList<T>(List<T> tList, int perInt) {
+        private static List<List<T>> SeparateList<T>(List<T> tList, int perInt) {
             List<List<T>> ttt = new List<List<T>>();
             int num = perInt;
 
@@ -1708,7 +1708,7 @@ namespace CbManager7.Handlers {
                                 }
                                 if (field != null && !string.IsNullOrWhiteSpace(lvd) && index >= 0) {
                                     int id = int.Parse(lvd);
-                                    var els = Forms.ExecuteRepalceField(new List<int> { id }, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, aria_id);
+                                    var els = Forms.ExecuteReplaceField(new List<int> { id }, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, aria_id);
                                 }
                             }
                             else {

@@ -21,7 +21,7 @@ namespace CbManager7.Models
         /// <summary>
         /// 检查后的加工结果
         /// </summary>
-        public List<int> repeatYestIdList { get; set; }
+        public List<int> repeatYesIdList { get; set; }
         public List<int> repeatNOIdList { get; set; }
         public List<int> repeatNullIdList { get; set; }
         /// <summary>
