@@ -175,12 +175,12 @@ namespace CbManager7
         {
             // Enter runs the search instead of needing the button.
             if (e.KeyCode == Keys.Return)
-                tsbtnSearchButton1();
+                RunSearch();
         }
         private void tstbPageNumber_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
-                tsbPageGo1();
+                GoToTypedPage();
         }
         //修改ext
         private void 修改文件后缀ToolStripMenuItem_Click(object sender, EventArgs e)

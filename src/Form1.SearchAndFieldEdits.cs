@@ -78,14 +78,14 @@ namespace CbManager7 {
         }
 
         private void tsbtnSearchButton_Click(object sender, EventArgs e) {
-            tsbtnSearchButton1();
+            RunSearch();
         }
 
         /// <summary>
         /// Columns are re-initialised only on the first search, while init is still true. The last
         /// line sets init to false, so later searches keep the current column layout.
         /// </summary>
-        private void tsbtnSearchButton1() {
+        private void RunSearch() {
             if (init)
                 Forms.ColumnInit();
             else
@@ -223,10 +223,10 @@ namespace CbManager7 {
         /// "20/650" gives ceil(650 / 300.0) = 3 threads, for pages 0, 1 and 2. A status without '/'
         /// or without a number there throws.
         /// </summary>
-        private void NewMethod() {
-            string zszlstr = tsslStatInfo.Text.Split('/')[1];
+        private void GetAllRecordsByThreads() {
+            string totalStr = tsslStatInfo.Text.Split('/')[1];
             int limit_num = 300;
-            int threadNum = (int)Math.Ceiling(double.Parse(zszlstr) / (limit_num * 1.0));
+            int threadNum = (int)Math.Ceiling(double.Parse(totalStr) / (limit_num * 1.0));
             for (int i = 0; i < threadNum; i++) {
                 // Copies the loop index so each thread captures its own page number, not the
                 // shared loop variable.
@@ -333,14 +333,14 @@ namespace CbManager7 {
         }
 
         private void tsbPageGo_Click(object sender, EventArgs e) {
-            tsbPageGo1();
+            GoToTypedPage();
         }
 
         /// <summary>
         /// The integer passed to PageNext picks the navigation. Here -1 is used for "go to typed
         /// page", 0 for next, and -2 for previous.
         /// </summary>
-        private void tsbPageGo1() {
+        private void GoToTypedPage() {
             Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, -1, tsslGetsourse, tsslDoSource, tsslMessage);
         }
 
@@ -379,7 +379,7 @@ namespace CbManager7 {
             int pagenum = 0;
             int.TryParse(tstbPageNumber.Text, out pagenum);
             string where = tstbSearchCondition.Text;
-            Forms.search(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, pagenum - 1, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.SearchPage(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, pagenum - 1, tsslGetsourse, tsslDoSource, tsslMessage);
         }
 
         /// <summary>

@@ -131,7 +131,7 @@ namespace CbManager7
             SetIsNull();
             // The first search runs on every load, whether or not the login dialog was shown. It
             // needs the toolbar combo boxes and the null-check callback set up first.
-            tsbtnSearchButton1();
+            RunSearch();
             return;
 
         }

@@ -175,7 +175,7 @@ namespace CbManager7.Define
         /// Counts records across every TranslateRecord call for the life of the process; it is
         /// never reset.
         /// </summary>
-        static int i = 0;
+        static int translatedCount = 0;
         /// <summary>
         /// Parses one search response and returns its flattened records without touching the shared
         /// page state. Any failure is written to the debug output and gives an empty list.
@@ -248,7 +248,7 @@ namespace CbManager7.Define
             data.ForEach(r =>
             {
 
-                i++;
+                translatedCount++;
 
                 // A section string that is present but equals "{}" becomes an empty object rather
                 // than staying null, so FlattingRec still writes its columns, with empty values.

@@ -169,10 +169,10 @@ namespace CbManager7.Handlers {
         /// <param name="tslPageTotal"></param>
         public static void Search(string sql, ListView lv, ToolStripStatusLabel tsslTotal, ToolStripTextBox tbNumber, ToolStripLabel tslPageTotal,
         ToolStripLabel tsslGetSourse, ToolStripLabel tsslDoSourse, ToolStripLabel tsslmessage) {
-            search(sql, lv, tsslTotal, tbNumber, tslPageTotal, 0, tsslGetSourse, tsslDoSourse, tsslmessage);
+            SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, 0, tsslGetSourse, tsslDoSourse, tsslmessage);
         }
 
-        public static void search(string sql, ListView lv, ToolStripStatusLabel tsslTotal,
+        public static void SearchPage(string sql, ListView lv, ToolStripStatusLabel tsslTotal,
             ToolStripTextBox tbNumber, ToolStripLabel tslPageTotal, int page,
             ToolStripLabel tsslGetSourse, ToolStripLabel tsslDoSourse, ToolStripLabel tsslmessage) {
             tsslGetSourse.Text = "";
@@ -667,7 +667,7 @@ namespace CbManager7.Handlers {
             }
             intnumber = intnumber + direction;
             if (intnumber >= 0 && intnumber <= (vars.TotalCount - 1) / vars.PageSize) {
-                search(sql, lv, tsslTotal, tbNumber, tslPageTotal, intnumber, tsslGetSourse, tsslDoSourse, tsslmessage);
+                SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, intnumber, tsslGetSourse, tsslDoSourse, tsslmessage);
             }
         }
 
@@ -1568,7 +1568,7 @@ namespace CbManager7.Handlers {
                 var otherCheck = ctr.checkFilemd5;
                 var check = otherCheck;
                 if (otherCheck != null && check != null && ctr.mutipleThread != null) {
-                    DoDoCheckFilemd5(check, ref cfAllList);
+                    RunCheckFilemd5(check, ref cfAllList);
                 }
                 ctr.mutipleThread.SetOne();
             } else {
@@ -1582,7 +1582,7 @@ namespace CbManager7.Handlers {
         /// </summary>
         /// <param name="check"></param>
         /// <param name="list"></param>
-        public static void DoDoCheckFilemd5(CheckFilemd5 check, ref List<CheckFilemd5> list) {
+        public static void RunCheckFilemd5(CheckFilemd5 check, ref List<CheckFilemd5> list) {
             if (check != null) {
 
                 check.idF5List.ForEach(if5 => {
@@ -1628,7 +1628,7 @@ namespace CbManager7.Handlers {
         /// <summary>
         /// 使用aria下载
         /// </summary>
-        public static void AriaDownload(ListView lv, string idd, string sourceColumnStr, string filenameColumnStr, string aria_idStr) {
+        public static void AriaDownload(ListView lv, string idColumnStr, string sourceColumnStr, string filenameColumnStr, string aria_idStr) {
             int sourceIndex = -1, filenameIndex = -1, aria_idIndex = -1, idIndex = -1;
             lv.Columns.Cast<ColumnHeader>().ForEach(x => {
                 var xtext = x.Text.ToLower();
@@ -1638,7 +1638,7 @@ namespace CbManager7.Handlers {
                     filenameIndex = x.Index;
                 else if (xtext == aria_idStr.ToLower())
                     aria_idIndex = x.Index;
-                else if (xtext == idd)
+                else if (xtext == idColumnStr)
                     idIndex = x.Index;
             });
 
@@ -1677,8 +1677,8 @@ namespace CbManager7.Handlers {
                         if (!string.IsNullOrWhiteSpace(filename) && !string.IsNullOrWhiteSpace(source)) {
                             string rePath = vars.ariaSharePathNamePwd.Key + dirs[2] + @"\" + filename;
                             if (string.IsNullOrWhiteSpace(aria_id) || !CheckRemoteFileExist(rePath, vars.ariaSharePathNamePwd.Value.Key, vars.ariaSharePathNamePwd.Value.Value, vars.ariaSharePathNamePwd.Key)) {
-                                var zip = new Aria(dir, filename, source);
-                                ariaList.Add(zip);
+                                var aria = new Aria(dir, filename, source);
+                                ariaList.Add(aria);
 
                                 if (!filenameIdDic.Keys.Contains(filename))
                                     filenameIdDic.Add(filename, new Tuple<string, int>(id, x.Index));
