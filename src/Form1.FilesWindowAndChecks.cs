@@ -188,10 +188,7 @@ namespace CbManager7
             Suffix s = new Suffix();
             // The rename is done through this callback, not on the dialog's OK result.
             s.getSuffixCallback = GetSuffix;
-            if (DialogResult.OK == s.ShowDialog())
-            {
-
-            }
+            s.ShowDialog();
         }
 
         private void GetSuffix(string name)

@@ -174,7 +174,6 @@ namespace CbManager7 {
         /// "where a=1".
         /// </summary>
         private string RemoveBeforeWhereAnd(string allStr, string Str) {
-            string rlt = allStr;
             // Empty pieces are discarded, so a clause at the very start or end of the text yields
             // fewer pieces. The piece count therefore depends on where Str sits.
             var list = allStr.Split(new string[] { Str }, StringSplitOptions.RemoveEmptyEntries).ToList();
@@ -193,17 +192,15 @@ namespace CbManager7 {
                 // Applies only when the text before the clause has three or more words. Otherwise
                 // the original text is returned unchanged.
                 if (list2.Count > 2) {
-                    var ssss = RemoveLastWord(list2);
-                    return ssss + " " + list[1].Trim();
+                    return RemoveLastWord(list2) + " " + list[1].Trim();
                 }
             }
             else if (list.Count == 1) {
-                string[] s = list[0].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 var list3 = list[0].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 return RemoveLastWord(list3);
             }
             // Reached when the cases above do not apply; the text then comes back unchanged.
-            return rlt;
+            return allStr;
         }
 
         /// <summary>

@@ -132,7 +132,6 @@ namespace CbManager7
             // The first search runs on every load, whether or not the login dialog was shown. It
             // needs the toolbar combo boxes and the null-check callback set up first.
             RunSearch();
-            return;
 
         }
 
@@ -257,11 +256,10 @@ namespace CbManager7
 
 
 
-            Action<string> IsNullCallback = (x) =>
+            Forms.IsNullCallback = (x) =>
             {
                 tstbSearchCondition.Text += " or " + x + " is null";
             };
-            Forms.IsNullCallback = IsNullCallback;
         }
 
         private System.ComponentModel.IContainer components = null;

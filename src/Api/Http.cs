@@ -69,7 +69,7 @@ namespace CbManager7.Api
                 invoke.responseresult = response.ToString();
                 if (result.Trim().Length > 0)
                 {
-                    return (T)JsonConvert.DeserializeObject(result, typeof(T));
+                    return JsonConvert.DeserializeObject<T>(result);
                 }
                 else
                 {
@@ -139,7 +139,7 @@ namespace CbManager7.Api
             var data = Post(postdata, url);
             if (String.IsNullOrWhiteSpace(data))
                 return default(T);
-            return (T)JsonConvert.DeserializeObject(data, typeof(T));
+            return JsonConvert.DeserializeObject<T>(data);
         }
     }
 }

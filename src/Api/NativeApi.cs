@@ -10,8 +10,7 @@ namespace CbManager7.Api
     {
         List<Models.Table> IApiInterface.GetAllTables()
         {
-            var tables = Http.getJSONObject<List<Models.Table>>(vars.BaseUrl + ":8905/m/storm/all", null);
-            return tables;
+            return Http.getJSONObject<List<Models.Table>>(vars.BaseUrl + ":8905/m/storm/all", null);
         }
 
         void IApiInterface.GetSearchPagedRecords(string where, int page, int size)
@@ -26,14 +25,8 @@ namespace CbManager7.Api
                 new KeyValuePair<string,string>("dir","")
             };
             string url = vars.BaseUrl + ":8905/storm/where";
-            Stopwatch timer = new Stopwatch();
-            timer.Start();
             var result = Http.getJSONString(url, param);
-            timer.Stop();
-            Stopwatch timer1 = new Stopwatch();
-            timer1.Start();
             Define.CommFunction.NewResultHandle(result);
-            timer1.Stop();
         }
         
         List<Models.ExecuteResult> IApiInterface.UpdateField(List<int> ids, string fieldName,string subFieldName, object newValue)
@@ -75,11 +68,6 @@ namespace CbManager7.Api
 
         bool IApiInterface.LoginByMac(string mac)
         {
-            List<KeyValuePair<string, string>> param = new List<KeyValuePair<string, string>>()
-            {
-                new KeyValuePair<string,string>("mac",mac),
-                new KeyValuePair<string,string>("clientId",vars.clientId)
-            };
             var response = Http.getJSONString(vars.AuthUrl + "/api/login/mac?mac=" + mac + "&clientId=" + vars.clientId,
                 null);
             var user = Newtonsoft.Json.JsonConvert.DeserializeObject<Models.User>(response);
@@ -99,7 +87,6 @@ namespace CbManager7.Api
                 {"password",password},
                 {"clientId",vars.clientId}
             };
-            var userLoginForm = new Models.UserLoginForm() { form = form };
             var postdata = Newtonsoft.Json.JsonConvert.SerializeObject(form);
             string result = Http.Post(postdata, vars.AuthUrl + "/api/login/pwd");
             var user = Newtonsoft.Json.JsonConvert.DeserializeObject<Models.User>(result);

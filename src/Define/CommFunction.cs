@@ -344,10 +344,8 @@ namespace CbManager7.Define
                 }
 
             });
-            // Map is not defined in this file; the records are flattened in input order, one
-            // output per input.
-            List<FlatRecord> records = data.Map<OriginRecord, FlatRecord>(r => FlattingRec(r)).ToList();
-            return records;
+            // The records are flattened in input order, one output per input.
+            return data.Map(r => FlattingRec(r)).ToList();
         }
 
         /// <summary>

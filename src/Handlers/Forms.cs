@@ -358,8 +358,7 @@ namespace CbManager7.Handlers {
                 vars.columnNamewidthDic[lv.Columns[e.ColumnIndex].Text] = lv.Columns[e.ColumnIndex].Width;
             }
 
-            int width = e.ColumnIndex;
-            ColumnHeader thisColumn = lv.Columns[width];
+            ColumnHeader thisColumn = lv.Columns[e.ColumnIndex];
             var field = vars.fields.First(r => (r.name == thisColumn.Text));
             if (field != null) {
                 field.width = thisColumn.Width;
@@ -404,8 +403,7 @@ namespace CbManager7.Handlers {
                                 obj2 = new DateTime(1970, 1, 1);
                             DateTime dt1 = (DateTime)obj1;
                             DateTime dt2 = (DateTime)obj2;
-                            var j = dt1.CompareTo(dt2);
-                            return j;
+                            return dt1.CompareTo(dt2);
                         } else
                             return a.getValueString(src).CompareTo(b.getValueString(src));
                     } else {
@@ -428,8 +426,7 @@ namespace CbManager7.Handlers {
                                 obj2 = new DateTime(1970, 1, 1);
                             DateTime dt1 = (DateTime)obj1;
                             DateTime dt2 = (DateTime)obj2;
-                            var k = dt2.CompareTo(dt1);
-                            return k;
+                            return dt2.CompareTo(dt1);
                         } else
                             return b.getValueString(src).CompareTo(a.getValueString(src));
                     }
@@ -448,8 +445,7 @@ namespace CbManager7.Handlers {
         public static void ListViewClick(ListView lv, MouseEventArgs e) {
             if (lv.SelectedIndices.Count < 1)
                 return;
-            ListViewItem clickedItem;
-            clickedItem = lv.GetItemAt(e.X, e.Y);
+            ListViewItem clickedItem = lv.GetItemAt(e.X, e.Y);
             if (clickedItem == null && lv.SelectedIndices.Count > 0)
                 clickedItem = vars.lvilist[lv.SelectedIndices[0]];
             if (clickedItem == null)
@@ -539,10 +535,8 @@ namespace CbManager7.Handlers {
             }
             List<ListViewItem> flv = GetListviewSelectedItems(lv);
             List<int> ids = flv.Map(lvi => int.Parse(lvi.Text)).ToList();
-            List<int> lvids = lv.SelectedIndices.Cast<int>().Map(x => x).ToList();
-            if (DialogResult.OK == new frmEdit(lv, ids, field, lvids, index).ShowDialog()) {
-
-            }
+            List<int> lvids = lv.SelectedIndices.Cast<int>().ToList();
+            new frmEdit(lv, ids, field, lvids, index).ShowDialog();
 
             return null;
         }
@@ -608,8 +602,7 @@ namespace CbManager7.Handlers {
         }
 
         public static List<ExecuteResult> ExecuteReplaceField(List<Int32> ids, string field, string subfield, int pos, string newValue) {
-            var d = api.UpdateJsonField(ids, field, subfield, pos, newValue);
-            return d;
+            return api.UpdateJsonField(ids, field, subfield, pos, newValue);
         }
 
         /// <summary>
@@ -646,7 +639,7 @@ namespace CbManager7.Handlers {
             tbNumber.Text = (vars.Result.page + 1).ToString();
             var source = vars.CurrentPage * vars.PageSize + 1;
             var target = Math.Min((vars.CurrentPage + 1) * vars.PageSize, vars.TotalCount);
-            tsslTotal.Text = source + "~" + target + "/" + vars.Result.total.ToString(); ;
+            tsslTotal.Text = source + "~" + target + "/" + vars.Result.total.ToString();
             tslPageTotal.Text = "/" + ((vars.Result.total - 1) / vars.PageSize + 1).ToString();
         }
 
@@ -752,13 +745,10 @@ namespace CbManager7.Handlers {
         }
 
         private static List<List<T>> SplitList<T>(List<T> list, int splitNum) {
-            int number = splitNum;
             List<List<T>> ssl = new List<List<T>>();
 
-            for (int k = 0; k < list.Count; k += number) {
-                List<T> ss = new List<T>();
-                ss = list.Skip(k).Take(splitNum).ToList();
-                ssl.Add(ss);
+            for (int k = 0; k < list.Count; k += splitNum) {
+                ssl.Add(list.Skip(k).Take(splitNum).ToList());
             }
             return ssl;
         }
@@ -946,9 +936,8 @@ namespace CbManager7.Handlers {
         }
 
         public static string ReadTxt(string path) {
-            string content = "";
             StreamReader sr = new StreamReader(path, Encoding.UTF8);
-            content = sr.ReadToEnd();
+            string content = sr.ReadToEnd();
             sr.Close();
             return content;
         }
@@ -1099,7 +1088,7 @@ namespace CbManager7.Handlers {
                 if (tsl != null) {
                     if (tsl.title != title) {
                         int id = int.Parse(lvi.SubItems[idIndex].Text);
-                        var els = ExecuteReplaceField(new List<int> { id }, "title", "", -1, tsl.title);
+                        ExecuteReplaceField(new List<int> { id }, "title", "", -1, tsl.title);
                         lvi.SubItems[titleIndex].Text = tsl.title;
                         lv.Invalidate();
 
@@ -1565,9 +1554,8 @@ namespace CbManager7.Handlers {
         public static void DoCheckFilemd5(object obj) {
             var ctr = obj as CheckFilemdAndMultiTRE;
             if (ctr != null) {
-                var otherCheck = ctr.checkFilemd5;
-                var check = otherCheck;
-                if (otherCheck != null && check != null && ctr.mutipleThread != null) {
+                var check = ctr.checkFilemd5;
+                if (check != null && ctr.mutipleThread != null) {
                     RunCheckFilemd5(check, ref cfAllList);
                 }
                 ctr.mutipleThread.SetOne();
@@ -1586,17 +1574,15 @@ namespace CbManager7.Handlers {
             if (check != null) {
 
                 check.idF5List.ForEach(if5 => {
-                    int c = if5.id;
                     string reason;
-                    string d = if5.file_md5;
-                    bool? yes = CheckFile_md5(d, out reason);
+                    bool? yes = CheckFile_md5(if5.file_md5, out reason);
                     switch (yes) {
                         case false:
-                            check.repeatNOIdList.Add(c); break;
+                            check.repeatNOIdList.Add(if5.id); break;
                         case true:
-                            check.repeatYesIdList.Add(c); break;
+                            check.repeatYesIdList.Add(if5.id); break;
                         default:
-                            check.repeatNullIdList.Add(c); break;
+                            check.repeatNullIdList.Add(if5.id); break;
                     }
                 });
 
@@ -1708,7 +1694,7 @@ namespace CbManager7.Handlers {
                                 }
                                 if (field != null && !string.IsNullOrWhiteSpace(lvd) && index >= 0) {
                                     int id = int.Parse(lvd);
-                                    var els = Forms.ExecuteReplaceField(new List<int> { id }, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, aria_id);
+                                    Forms.ExecuteReplaceField(new List<int> { id }, field.fieldGroupName, field.GetRealFieldName(), field.arrayPos, aria_id);
                                 }
                             }
                             else {
