@@ -85,7 +85,7 @@ namespace CbManager7
             Forms.StartEditFieldBatch(listView1, "state_code3", Forms.SelectColumnIndex(listView1, "state_code3"));
         }
 
-        #region//1打开文件
+        #region//打开文件
         private void 打开文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Forms.Open(listView1, tsslMessage, true);
@@ -111,7 +111,7 @@ namespace CbManager7
         }
         #endregion//打开文件
 
-        #region//3listview
+        #region//listview
         private void listView1_SelectedIndexChanged(object sender, EventArgs e)
         {
             tsslMessage.Text = "选中：" + listView1.SelectedIndices.Count;
@@ -163,14 +163,14 @@ namespace CbManager7
             String strJson = JsonConvert.SerializeObject(es);
             Forms.CreateTxt(vars.endSavePath, strJson);
         }
-        #endregion//3listview
+        #endregion//listview
 
-        #region//4打开表格
+        #region//打开表格
         private void cbMyTables_SelectedIndexChanged(object sender, EventArgs e)
         {
             Forms.ChangeTable(cbMyTables, listView1);
         }
-        #endregion//4打开表格
+        #endregion//打开表格
         private void tstbSearchCondition_KeyDown(object sender, KeyEventArgs e)
         {
             // Enter runs the search instead of needing the button.

@@ -21,7 +21,6 @@ namespace CbManager7.Handlers.BindFieldsToListView
         {
             // 使用HashSet提高查找性能
             var recsKey = new HashSet<string>();
-            // ForEach 循环
             vars.Records.ForEach(r =>
             {
                 // 获取所有属性
@@ -34,14 +33,12 @@ namespace CbManager7.Handlers.BindFieldsToListView
                     {
                         continue;
                     }
-                    // 简化的条件判断
                     if (r.getValueString(p.Name) != "" || vars.defaultColumnList.Contains(p.Name))
                     {
                         recsKey.Add(p.Name);
                     }
                 }
             });
-            // ForEach 循环
             vars.fields.ForEach(f =>
             {
                 // 设置字段显示状态
