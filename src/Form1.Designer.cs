@@ -263,7 +263,7 @@ namespace CbManager7
             this.andToolStripMenuItem = M("andToolStripMenuItem", "and");
             this.orToolStripMenuItem = M("orToolStripMenuItem", "or");
             this.lbinout = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tsslGetsourse = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tsslGetSource = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsslDoSource = new System.Windows.Forms.ToolStripStatusLabel();
             this.修改文件后缀ToolStripMenuItem = M("修改文件后缀ToolStripMenuItem", "修改文件后缀");
             this.多开1ToolStripMenuItem = M("多开1ToolStripMenuItem", "多开");
@@ -556,7 +556,7 @@ namespace CbManager7
             this.tsslStatInfo,
             this.tsslMessage,
             this.lbinout,
-            this.tsslGetsourse,
+            this.tsslGetSource,
             this.tsslDoSource});
             this.statusStrip1.Location = new System.Drawing.Point(0, 678);
             this.statusStrip1.Name = "statusStrip1";
@@ -571,8 +571,8 @@ namespace CbManager7
             this.tsslMessage.Text = "";
             this.lbinout.Name = "lbinout";
             this.lbinout.Text = "";
-            this.tsslGetsourse.Name = "tsslGetsourse";
-            this.tsslGetsourse.Text = "";
+            this.tsslGetSource.Name = "tsslGetSource";
+            this.tsslGetSource.Text = "";
             this.tsslDoSource.Name = "tsslDoSource";
             this.tsslDoSource.Text = "";
             // 

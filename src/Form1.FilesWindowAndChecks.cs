@@ -222,7 +222,7 @@ namespace CbManager7
                     tstbPageNumber,
                     tslPageTotal,
                     -2,
-                    tsslGetsourse,
+                    tsslGetSource,
                     tsslDoSource,
                     tsslMessage
                     );
@@ -236,7 +236,7 @@ namespace CbManager7
                     tstbPageNumber,
                     tslPageTotal,
                     0,
-                    tsslGetsourse,
+                    tsslGetSource,
                     tsslDoSource,
                     tsslMessage
                     );

@@ -105,7 +105,7 @@ namespace CbManager7 {
 
             // The untrimmed text goes to Search. Trimming was done only for the remembered copy.
             string where = tstbSearchCondition.Text;
-            Forms.Search(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.Search(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, tsslGetSource, tsslDoSource, tsslMessage);
             // After a search the columns may have been rebuilt. Each header's current width is
             // recorded by its caption, overwriting any earlier width for the same caption. The
             // dictionary therefore never holds duplicate keys.
@@ -338,15 +338,15 @@ namespace CbManager7 {
         /// page", 0 for next, and -2 for previous.
         /// </summary>
         private void GoToTypedPage() {
-            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, -1, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, -1, tsslGetSource, tsslDoSource, tsslMessage);
         }
 
         private void tsbPageNext_Click(object sender, EventArgs e) {
-            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, 0, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, 0, tsslGetSource, tsslDoSource, tsslMessage);
         }
 
         private void tsbPagePrev_Click(object sender, EventArgs e) {
-            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, -2, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.PageNext(tstbSearchCondition.Text.Trim(), listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, -2, tsslGetSource, tsslDoSource, tsslMessage);
         }
 
         private void tsmiMenuFilePreset_Click(object sender, EventArgs e) {
@@ -376,7 +376,7 @@ namespace CbManager7 {
             int pagenum = 0;
             int.TryParse(tstbPageNumber.Text, out pagenum);
             string where = tstbSearchCondition.Text;
-            Forms.SearchPage(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, pagenum - 1, tsslGetsourse, tsslDoSource, tsslMessage);
+            Forms.SearchPage(where, listView1, tsslStatInfo, tstbPageNumber, tslPageTotal, pagenum - 1, tsslGetSource, tsslDoSource, tsslMessage);
         }
 
         /// <summary>

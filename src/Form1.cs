@@ -514,7 +514,7 @@ namespace CbManager7
         private ToolStripMenuItem andToolStripMenuItem;
         private ToolStripMenuItem orToolStripMenuItem;
         private ToolStripStatusLabel lbinout;
-        private ToolStripStatusLabel tsslGetsourse;
+        private ToolStripStatusLabel tsslGetSource;
         private ToolStripStatusLabel tsslDoSource;
         private ToolStripMenuItem 修改文件后缀ToolStripMenuItem;
         private ToolStripMenuItem 多开1ToolStripMenuItem;

@@ -168,15 +168,15 @@ namespace CbManager7.Handlers {
         /// <param name="tbNumber"></param>
         /// <param name="tslPageTotal"></param>
         public static void Search(string sql, ListView lv, ToolStripStatusLabel tsslTotal, ToolStripTextBox tbNumber, ToolStripLabel tslPageTotal,
-        ToolStripLabel tsslGetSourse, ToolStripLabel tsslDoSourse, ToolStripLabel tsslmessage) {
-            SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, 0, tsslGetSourse, tsslDoSourse, tsslmessage);
+        ToolStripLabel tsslGetSource, ToolStripLabel tsslDoSource, ToolStripLabel tsslmessage) {
+            SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, 0, tsslGetSource, tsslDoSource, tsslmessage);
         }
 
         public static void SearchPage(string sql, ListView lv, ToolStripStatusLabel tsslTotal,
             ToolStripTextBox tbNumber, ToolStripLabel tslPageTotal, int page,
-            ToolStripLabel tsslGetSourse, ToolStripLabel tsslDoSourse, ToolStripLabel tsslmessage) {
-            tsslGetSourse.Text = "";
-            tsslDoSourse.Text = "";
+            ToolStripLabel tsslGetSource, ToolStripLabel tsslDoSource, ToolStripLabel tsslmessage) {
+            tsslGetSource.Text = "";
+            tsslDoSource.Text = "";
             if (sql.ToLower().Contains("update ") || sql.ToLower().Contains("delete ") || sql.ToLower().Contains("alter ") || sql.ToLower().Contains("drop "))
                 MessageBox.Show("语句中含中敏感词，不能执行");
             else if (sql.ToLower().StartsWith("where")) {
@@ -186,13 +186,13 @@ namespace CbManager7.Handlers {
                 sw.Start();
                 api.GetSearchPagedRecords(sql, page, vars.PageSize);
                 sw.Stop();
-                tsslGetSourse.Text = string.Format("获得数据时间：{0}s", Math.Round(sw.Elapsed.TotalSeconds, 2));
+                tsslGetSource.Text = string.Format("获得数据时间：{0}s", Math.Round(sw.Elapsed.TotalSeconds, 2));
 
                 Forms.SetSearchResult(tbNumber, tsslTotal, tslPageTotal);
                 sw.Restart();
                 BindDataToListView(lv);
                 sw.Stop();
-                tsslDoSourse.Text = string.Format("数据渲染时间：{0}s", Math.Round(sw.Elapsed.TotalSeconds, 2));
+                tsslDoSource.Text = string.Format("数据渲染时间：{0}s", Math.Round(sw.Elapsed.TotalSeconds, 2));
                 lv.EndUpdate();
                 tsslmessage.Text = "选中：" + lv.SelectedIndices.Count.ToString();
             }
@@ -652,7 +652,7 @@ namespace CbManager7.Handlers {
         /// <param name="direction"></param>
         /// <param name="tsslmessage"></param>
         public static void PageNext(string sql, ListView lv, ToolStripStatusLabel tsslTotal, ToolStripTextBox tbNumber, ToolStripLabel tslPageTotal, 
-            int direction, ToolStripLabel tsslGetSourse, ToolStripLabel tsslDoSourse, ToolStripLabel tsslmessage) {
+            int direction, ToolStripLabel tsslGetSource, ToolStripLabel tsslDoSource, ToolStripLabel tsslmessage) {
             int intnumber = 0;
             int.TryParse(tbNumber.Text, out intnumber);
             if (intnumber < 0) {
@@ -660,7 +660,7 @@ namespace CbManager7.Handlers {
             }
             intnumber = intnumber + direction;
             if (intnumber >= 0 && intnumber <= (vars.TotalCount - 1) / vars.PageSize) {
-                SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, intnumber, tsslGetSourse, tsslDoSourse, tsslmessage);
+                SearchPage(sql, lv, tsslTotal, tbNumber, tslPageTotal, intnumber, tsslGetSource, tsslDoSource, tsslmessage);
             }
         }
 
